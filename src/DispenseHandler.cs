@@ -112,7 +112,7 @@ namespace eWeldadexClient
 
                 // Drops the trailing line break of the last tint so "#end" follows on the next
                 // line without a blank line.
-                tint_string = tint_string.TrimEnd(Environment.NewLine.ToCharArray());
+                tint_string = tint_string.TrimEnd('\r', '\n');
                 dispense_file_template = dispense_file_template.Replace("@Tinters", tint_string);
 
                 bool timedOut = false;
