@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Diagnostics;
@@ -24,6 +25,11 @@ namespace eWeldadexClient.Tests
         public static readonly string Repo = FindRepo(AppDomain.CurrentDomain.BaseDirectory);
         public static readonly MemoryTarget Log = new MemoryTarget { Layout = "${message}" };
         public static readonly string Folder = Init();
+        static readonly BlockingCollection<Action> UiThread = StartUiThread();
+
+        static TestEnv()
+        {
+        }
 
         static string FindRepo(string dir)
         {
@@ -131,37 +137,59 @@ namespace eWeldadexClient.Tests
         }
 
         /// <summary>
-        /// Runs the form and, from its message loop, one step after another; a step that returns
-        /// false is tried again on the next tick. The form closes after the last step.
+        /// Runs the form on the one UI thread of the tests and, from its message loop, one step
+        /// after another; a step that returns false is tried again on the next tick.
         /// </summary>
         public static void Drive(Form form, params Func<bool>[] steps)
         {
             Exception failure = null;
-            int next = 0;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
+            ManualResetEvent done = new ManualResetEvent(false);
+            UiThread.Add(() =>
             {
-                try
+                int next = 0;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
                 {
-                    if (next < steps.Length && steps[next]())
-                        next++;
-                }
-                catch (Exception ex)
-                {
-                    failure = new Exception("UI step " + next + " failed", ex);
-                    next = steps.Length;
-                }
-                if (next == steps.Length)
-                {
-                    timer.Stop();
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToList())
-                        open.Close();
-                }
-            };
-            timer.Start();
-            Application.Run(form);
+                    try
+                    {
+                        if (next < steps.Length && steps[next]())
+                            next++;
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = new Exception("UI step " + next + " failed", ex);
+                        next = steps.Length;
+                    }
+                    // Then one form a tick is closed, the top one first, the given form last.
+                    if (next == steps.Length)
+                    {
+                        List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+                        if (open.Count <= 1)
+                            timer.Stop();
+                        (open.Count > 0 ? open[open.Count - 1] : form).Close();
+                    }
+                };
+                timer.Start();
+                Application.Run(form);
+                done.Set();
+            });
+            done.WaitOne();
             if (failure != null)
                 throw failure;
+        }
+
+        static BlockingCollection<Action> StartUiThread()
+        {
+            BlockingCollection<Action> work = new BlockingCollection<Action>();
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return work;
         }
 
         public static T Find<T>(Form form, string name) where T : Control
