@@ -11,15 +11,6 @@ namespace eWeldadexClient.Tests
 {
     public class AlbertTests
     {
-        static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void TerminalConnectsGetsTheAmountAndCloses()
         {
@@ -64,7 +55,7 @@ namespace eWeldadexClient.Tests
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(folder, "nocert")).FullName;
             try
             {
-                port = FreePort();
+                port = TestEnv.FreePort();
                 new AlbertServer("Albert", "Any", port).SetupConnection();
             }
             finally

@@ -5,8 +5,11 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using eWeldadexClient.Properties;
 using NLog;
 using NLog.Config;
 using NLog.Targets;
@@ -73,8 +76,19 @@ namespace eWeldadexClient.Tests
             LoggingConfiguration config = LogManager.Configuration ?? new LoggingConfiguration();
             config.AddRuleForAllLevels(Log);
             LogManager.Configuration = config;
+            // A free port, as a run right after another finds 2013 still in TIME_WAIT.
+            Settings.Default.AlbertPort = FreePort();
             Program.StartServers();
             return folder;
+        }
+
+        public static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         static void Insert(SQLiteConnection conn, string table, params object[] values)
