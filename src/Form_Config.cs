@@ -10,7 +10,7 @@ namespace eWeldadexClient
     public partial class Form_Config : Form
     {
         private const int WM_APP = 0x8000;
-        public const int HWND_BROADCAST = 0xffff;
+        public const int HWND_BROADCAST = WinApi.HWND_BROADCAST;
         public const int WM_ALBERTCONNECTED = WM_APP + 1;
         public const int WM_ALBERTDISCONNECTED = WM_APP + 2;
         public const int WM_PROMPTSETDISPENSE = WM_APP + 3;
