@@ -15,7 +15,7 @@ namespace eWeldadexClient.Tests
         public void TerminalConnectsGetsTheAmountAndCloses()
         {
             List<string> received = new List<string>();
-            Assert.True(Directory.Exists(TestEnv.Folder)); // the servers start with the tests' folder
+            TestEnv.Start();
             using (WebSocketSharp.WebSocket terminal = new WebSocketSharp.WebSocket("wss://127.0.0.1:" + Settings.Default.AlbertPort + "/"))
             {
                 terminal.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;

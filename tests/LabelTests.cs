@@ -108,6 +108,7 @@ namespace eWeldadexClient.Tests
         [Fact]
         public void LinkWithABadQuantityExitsWithAnError()
         {
+            TestEnv.Start();
             Assert.Equal(1, Program.Main(new[] { "labels:STOCK1,1001,many" }));
         }
     }

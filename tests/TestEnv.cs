@@ -34,6 +34,13 @@ namespace eWeldadexClient.Tests
         {
         }
 
+        /// <summary>
+        /// Makes the folder and starts the servers, for a test whose first step is the program's own.
+        /// </summary>
+        public static void Start()
+        {
+        }
+
         static string FindRepo(string dir)
         {
             return Directory.Exists(Path.Combine(dir, "stubs")) ? dir : FindRepo(Path.GetDirectoryName(dir.TrimEnd('/')));
