@@ -39,7 +39,8 @@ setsid /usr/sbin/cupsd -f -c "$dir/cupsd.conf" -s "$dir/cups-files.conf" &
 cupsd=$!
 export CUPS_SERVER=$dir/cups.sock TMPDIR=$dir/tmpdir
 until lpstat -r >/dev/null 2>&1; do sleep 0.1; done
-lpadmin -p Labels -E -v "file://$dir/out.ps" -m drv:///sample.drv/generic.ppd 2>/dev/null
+# Right after start cupsd at times refuses a connection ("Bad file descriptor"): try again.
+until lpadmin -p Labels -E -v "file://$dir/out.ps" -m drv:///sample.drv/generic.ppd 2>/dev/null; do sleep 0.1; done
 lpadmin -d Labels
 echo "printer: jobs go to $dir/out.ps" >&2
 "$@"
