@@ -67,6 +67,15 @@ namespace eWeldadexClient.Tests
         }
 
         [Fact]
+        public void CustomFormulaMethodNeverAssignedKeepsItsDefaultAfterSave()
+        {
+            Settings saved = new Settings();
+            saved.FormulaBookCustomTintCanSize = 10;
+            saved.Save();
+            Assert.Equal("CanSize", new Settings().FormulaBookCustomTintMethod);
+        }
+
+        [Fact]
         public void CustomFormulaKeepsOpenOnAnInvalidNumber()
         {
             Settings.Default.FormulaBookCustomTintMethod = "CanSize";
