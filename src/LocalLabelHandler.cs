@@ -38,8 +38,8 @@ namespace eWeldadexClient
             // The postcode must parse as an integer; a blank or non-numeric value throws here and
             // stops the whole batch.
             var postcode = Int32.Parse(parsedJson.SelectToken("C.PC").ToString());
-            // These fields are declared outside the loop, so if a lookup returns no row, the label
-            // keeps the values from the previous item.
+            // These fields are declared outside the loop and emptied for each item, so a lookup
+            // that returns no row leaves its fields empty.
             string colourDesc = String.Empty;
             string colourBase = String.Empty;
             string manufacturer = String.Empty;
@@ -60,6 +60,7 @@ namespace eWeldadexClient
             foreach (JToken item in labelsObject.Children())
             {
                 IEnumerable<JProperty> itemProps = item.Children<JProperty>();
+                colourDesc = colourBase = manufacturer = colourName = intExt = undercoatString = coats = productBaseDesc = weldadexProductRange = String.Empty;
                 weldadexProdBaseCode = ((JToken)itemProps.FirstOrDefault(x => x.Name == "PC").Value).ToString();
                 litres = double.Parse(((JToken)itemProps.FirstOrDefault(x => x.Name == "L").Value).ToString());
                 formulaID = double.Parse(((JToken)itemProps.FirstOrDefault(x => x.Name == "F").Value).ToString());
@@ -133,8 +134,6 @@ namespace eWeldadexClient
                     cmd.CommandText = @"SELECT * FROM FormulaTint where formulaID = @formulaID";
                     cmd.Parameters.Add("@formulaID", System.Data.DbType.AnsiString);
                     cmd.Parameters["@formulaID"].Value = formulaID;
-                    // This reader runs before Parameters.Clear, so the next item's first query
-                    // adds "@formulaID" again to a collection that still holds it.
                     sqlite_datareader = cmd.ExecuteReader();
                     while (sqlite_datareader.Read())
                     {
@@ -143,6 +142,7 @@ namespace eWeldadexClient
                         label.addTint(tinterID, tinterUnits);
                     }
                     sqlite_datareader.Close();
+                    cmd.Parameters.Clear();
 
                     // Only items that reach this point are printed; a NullReferenceException drops
                     // just that item and the loop continues.
@@ -153,6 +153,8 @@ namespace eWeldadexClient
                     AppLogger.logger.Error("Label JSON not well formed or does not contain all required keys. Cannot create label.");
                 }
             }
+            cmd.Dispose();
+            conn.Close();
             //Check labels were made successfully.
             if (labels.Count == 0) { 
                 AppLogger.logger.Error("No labels successfully created. Nothing to print.");

@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Text.RegularExpressions;
 using eWeldadexClient.Properties;
 using Xunit;
@@ -16,6 +18,11 @@ namespace eWeldadexClient.Tests
         static int Count(string text, string part)
         {
             return Regex.Matches(text, Regex.Escape(part)).Count;
+        }
+
+        static int OpenDatabases()
+        {
+            return Count(TestEnv.Run("find", "/proc/" + Process.GetCurrentProcess().Id + "/fd -lname *Formulas.db"), "/fd/");
         }
 
         [Fact]
@@ -44,9 +51,11 @@ namespace eWeldadexClient.Tests
         [Fact]
         public void CompactOrderPrintsEachCanFromTheDatabase()
         {
-            string order = "{\"C\":{\"CC\":\"C42\",\"AL0\":\"Paint Shop\",\"AL1\":\"\",\"AL2\":\"\",\"AL3\":\"\",\"AL4\":\"\",\"AL5\":\"\",\"PN\":\"5550100\",\"PC\":\"3121\"},\"LL\":[{\"PC\":\"3000\",\"L\":4,\"F\":1001,\"Q\":2},{\"PC\":\"3000\",\"L\":1,\"F\":1002,\"Q\":1}]}";
+            string order = "{\"C\":{\"CC\":\"C42\",\"AL0\":\"Paint Shop\",\"AL1\":\"\",\"AL2\":\"\",\"AL3\":\"\",\"AL4\":\"\",\"AL5\":\"\",\"PN\":\"5550100\",\"PC\":\"3121\"},\"LL\":[{\"PC\":\"3000\",\"L\":4,\"F\":1001,\"Q\":2},{\"PC\":\"3000\",\"L\":1,\"F\":1002,\"Q\":1},{\"PC\":\"9000\",\"L\":1,\"F\":9999,\"Q\":1}]}";
 
             string printed = TestEnv.Printed(() => TestEnv.Send(order, () => true));
+
+            Assert.Contains("Formula 9999", printed);
 
             Assert.Equal(2, Count(printed, "Ocean Blue"));
             Assert.Equal(2, Count(printed, "AXX  1.50"));
@@ -65,8 +74,12 @@ namespace eWeldadexClient.Tests
         public void CompactOrderWithoutLabelsIsAnswered()
         {
             string order = "{\"C\":{\"CC\":\"C42\",\"AL0\":\"\",\"AL1\":\"\",\"AL2\":\"\",\"AL3\":\"\",\"AL4\":\"\",\"AL5\":\"\",\"PN\":\"\",\"PC\":\"3121\"},\"LL\":[]}";
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            int openDatabases = OpenDatabases();
 
             Assert.Equal(new[] { "Unable to create labels. Please contact Weldadex support." }, TestEnv.Send(order, () => false));
+            Assert.Equal(openDatabases, OpenDatabases());
         }
 
         [Fact]
