@@ -46,6 +46,7 @@ namespace eWeldadexClient
             }catch (NullReferenceException)
             {
                 AppLogger.logger.Error("Tint JSON not well formed or does not contain all required keys. Cannot add tint to formula.");
+                throw;
             }
         }
     }

@@ -63,9 +63,9 @@ namespace eWeldadexClient.Tests
         }
 
         [Fact]
-        public void FormulaWithoutTintsIsSkippedAndNoFormulaWritesNothing()
+        public void FormulaWithoutTintsOrATinterIsSkippedAndNoFormulaWritesNothing()
         {
-            Dispense(Formula("No Tints", 1, null));
+            Dispense(Formula("No Tints", 1, null), Formula("No Tinter", 1, "\"Tints\":[{\"Tinter\":\"AXX\",\"UnitVolume\":\"1.5\"},{\"UnitVolume\":\"0.25\"}]"));
             Assert.False(File.Exists(path));
             Assert.Contains("No formulas successfully created. Nothing to dispense.", TestEnv.Log.Logs);
 
