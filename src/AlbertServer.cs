@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.NetworkInformation;
 using SuperSocket.SocketBase;
 using SuperSocket.SocketBase.Config;
@@ -36,6 +37,15 @@ namespace eWeldadexClient
             foreach (TcpConnectionInformation tcpi in IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections())
             {
                 if (tcpi.LocalEndPoint.Port == Port)
+                {
+                    bIsPortAvailable = false;
+                    break;
+                }
+            }
+
+            foreach (IPEndPoint ep in IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners())
+            {
+                if (ep.Port == Port)
                 {
                     bIsPortAvailable = false;
                     break;
@@ -156,6 +166,9 @@ namespace eWeldadexClient
         private void AppServer_ConnectionClosed(WebSocketSession session, CloseReason closeReason)
         {
             AppLogger.logger.Debug("Connection" + session.SessionID + " terminated. Reason: " + closeReason);
+            dSessions.Remove(session.SessionID);
+            if (currentSession == session)
+                currentSession = null;
             iConnections--;
             AppLogger.logger.Debug("Number of active connections: " + iConnections);
             if (lastMessage != "DISCONNECTED")

@@ -32,6 +32,7 @@ namespace eWeldadexClient.Tests
                 terminal.Close();
             }
             TestEnv.WaitFor(() => AlbertServer.iConnections == 0, 10);
+            Assert.Null(AlbertServer.currentSession);
             Assert.Contains("Number of active connections: 1", TestEnv.Log.Logs);
         }
 
