@@ -119,6 +119,7 @@ namespace eWeldadexClient
                     dataGridView_RGBMatches.Rows[i].Height = rowHeight;
                 }
             }
+            command1.Dispose();
         }
 
         private void button_pickColour_Click(object sender, EventArgs e)
