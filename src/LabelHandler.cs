@@ -74,9 +74,9 @@ namespace eWeldadexClient
                     weldadexProductRange = itemProps.FirstOrDefault(x => x.Name == "WeldadexRange").Value.ToString();
                     weldadexProdBaseCode = itemProps.FirstOrDefault(x => x.Name == "WeldadexProductCode").Value.ToString();
                     weldadexProductName = itemProps.FirstOrDefault(x => x.Name == "WeldadexProductName").Value.ToString();
-                    litres = double.Parse(((JToken)itemProps.FirstOrDefault(x => x.Name == "Litreage").Value).ToString());
-                    formulaID = double.Parse(((JToken)itemProps.FirstOrDefault(x => x.Name == "FormulaId").Value).ToString());
-                    quantity = int.Parse(((JToken)itemProps.FirstOrDefault(x => x.Name == "Quantity").Value).ToString());
+                    litres = double.Parse(itemProps.FirstOrDefault(x => x.Name == "Litreage").Value.ToString());
+                    formulaID = double.Parse(itemProps.FirstOrDefault(x => x.Name == "FormulaId").Value.ToString());
+                    quantity = int.Parse(itemProps.FirstOrDefault(x => x.Name == "Quantity").Value.ToString());
                 
                     //Create label object
                     try

@@ -61,10 +61,10 @@ namespace eWeldadexClient
             {
                 IEnumerable<JProperty> itemProps = item.Children<JProperty>();
                 colourDesc = colourBase = manufacturer = colourName = intExt = undercoatString = coats = productBaseDesc = weldadexProductRange = String.Empty;
-                weldadexProdBaseCode = ((JToken)itemProps.FirstOrDefault(x => x.Name == "PC").Value).ToString();
-                litres = double.Parse(((JToken)itemProps.FirstOrDefault(x => x.Name == "L").Value).ToString());
-                formulaID = double.Parse(((JToken)itemProps.FirstOrDefault(x => x.Name == "F").Value).ToString());
-                int quantity = int.Parse(((JToken)itemProps.FirstOrDefault(x => x.Name == "Q").Value).ToString());
+                weldadexProdBaseCode = itemProps.FirstOrDefault(x => x.Name == "PC").Value.ToString();
+                litres = double.Parse(itemProps.FirstOrDefault(x => x.Name == "L").Value.ToString());
+                formulaID = double.Parse(itemProps.FirstOrDefault(x => x.Name == "F").Value.ToString());
+                int quantity = int.Parse(itemProps.FirstOrDefault(x => x.Name == "Q").Value.ToString());
                 
                 //Get colour related data
                 cmd.CommandText = @"
