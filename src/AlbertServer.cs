@@ -124,7 +124,6 @@ namespace eWeldadexClient
             if (message.Contains(","))
             {
                 sessionmsg = message.Split(',')[0];
-                string sParameters = message.Split(',')[1];
             }
             else
             {
