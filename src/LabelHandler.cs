@@ -34,7 +34,7 @@ namespace eWeldadexClient
                 JProperty customerObject = parsedJson.Children<JProperty>()
                                          .FirstOrDefault(x => x.Name == "Customer");
                 IEnumerable<JProperty> customerProps = customerObject.Value.Children<JProperty>();
-                var pc = parsedJson.SelectToken("Customer.CustomerCode").ToString();
+                var customerCode = parsedJson.SelectToken("Customer.CustomerCode").ToString();
                 var addressLine0 = parsedJson.SelectToken("Customer.AddressLine0").ToString();
                 var addressLine1 = parsedJson.SelectToken("Customer.AddressLine1").ToString();
                 var addressLine2 = parsedJson.SelectToken("Customer.AddressLine2").ToString();
@@ -83,7 +83,7 @@ namespace eWeldadexClient
                     {
                         // The Label constructor takes 23 positional arguments; the slot order must
                         // match the call sites in this file.
-                        Label label = new Label(pc, quantity, manufacturer, colourName, cardcode, litres, intExt, undercoatString, coats, formulaID, productBaseDesc, weldadexProductRange, weldadexProdBaseCode, weldadexProductName, addressLine0, addressLine1, addressLine2, addressLine3, addressLine4, addressLine5, postcode, phone_number, false);
+                        Label label = new Label(customerCode, quantity, manufacturer, colourName, cardcode, litres, intExt, undercoatString, coats, formulaID, productBaseDesc, weldadexProductRange, weldadexProdBaseCode, weldadexProductName, addressLine0, addressLine1, addressLine2, addressLine3, addressLine4, addressLine5, postcode, phone_number, false);
 
                         //Create tints for label.
                         IEnumerable<JToken> tintObject = item.Children<JProperty>().FirstOrDefault(x => x.Name == "Tints").Value.Children();

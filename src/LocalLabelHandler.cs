@@ -27,7 +27,7 @@ namespace eWeldadexClient
             // before any label is attempted; this is outside the try block below.
             JToken labelsObject = parsedJson.Children<JProperty>()
                 .FirstOrDefault(x => x.Name == "LL").Value;
-            var pc = parsedJson.SelectToken("C.CC").ToString();
+            var customerCode = parsedJson.SelectToken("C.CC").ToString();
             var addressLine0 = parsedJson.SelectToken("C.AL0").ToString();
             var addressLine1 = parsedJson.SelectToken("C.AL1").ToString();
             var addressLine2 = parsedJson.SelectToken("C.AL2").ToString();
@@ -128,7 +128,7 @@ namespace eWeldadexClient
                 {
                     // The argument order here differs from the call in LabelHandler, which passes
                     // manufacturer, colour name and card code in these slots.
-                    Label label = new Label(pc, quantity, intExt, coats, undercoatString, litres, colourDesc, colourBase, colourName, formulaID, manufacturer, weldadexProductRange, weldadexProdBaseCode, productBaseDesc, addressLine0, addressLine1, addressLine2, addressLine3, addressLine4, addressLine5, postcode, phone_number, false);
+                    Label label = new Label(customerCode, quantity, intExt, coats, undercoatString, litres, colourDesc, colourBase, colourName, formulaID, manufacturer, weldadexProductRange, weldadexProdBaseCode, productBaseDesc, addressLine0, addressLine1, addressLine2, addressLine3, addressLine4, addressLine5, postcode, phone_number, false);
 
                     //Create tints for label
                     cmd.CommandText = @"SELECT * FROM FormulaTint where formulaID = @formulaID";
