@@ -40,13 +40,13 @@ namespace eWeldadexClient
             var postcode = Int32.Parse(parsedJson.SelectToken("C.PC").ToString());
             // These fields are declared outside the loop and emptied for each item, so a lookup
             // that returns no row leaves its fields empty.
-            string colourDesc = String.Empty;
-            string colourBase = String.Empty;
-            string manufacturer = String.Empty;
-            string colourName = String.Empty;
             string intExt = String.Empty;
             string undercoatString = String.Empty;
+            string colourBase = String.Empty;
             string coats = String.Empty;
+            string manufacturer = String.Empty;
+            string cardcode = String.Empty;
+            string colourName = String.Empty;
             string productBaseDesc = String.Empty;
             string weldadexProductRange = String.Empty;
             string weldadexProdBaseCode = String.Empty;
@@ -60,7 +60,7 @@ namespace eWeldadexClient
             foreach (JToken item in labelsObject.Children())
             {
                 IEnumerable<JProperty> itemProps = item.Children<JProperty>();
-                colourDesc = colourBase = manufacturer = colourName = intExt = undercoatString = coats = productBaseDesc = weldadexProductRange = String.Empty;
+                intExt = undercoatString = colourBase = coats = manufacturer = cardcode = colourName = productBaseDesc = weldadexProductRange = String.Empty;
                 weldadexProdBaseCode = itemProps.FirstOrDefault(x => x.Name == "PC").Value.ToString();
                 litres = double.Parse(itemProps.FirstOrDefault(x => x.Name == "L").Value.ToString());
                 formulaID = double.Parse(itemProps.FirstOrDefault(x => x.Name == "F").Value.ToString());
@@ -86,15 +86,15 @@ namespace eWeldadexClient
                 {
                     // Columns are read by position across the joined "SELECT *" result, so adding
                     // or reordering columns in any of the three tables shifts these indexes.
-                    colourBase = sqlite_datareader.GetString(2);
-                    manufacturer = sqlite_datareader.GetString(20);
-                    // Column 5 is read as a decimal and turned into text, so the colour name on
-                    // the label is the number as formatted in the current culture.
-                    colourName = sqlite_datareader.GetDecimal(5).ToString();
-                    colourDesc = sqlite_datareader.GetString(7);
-                    intExt = sqlite_datareader.GetString(22);
-                    undercoatString = sqlite_datareader.GetString(9);
-                    coats = sqlite_datareader.GetString(18);
+                    undercoatString = sqlite_datareader.GetString(2);
+                    colourBase = sqlite_datareader.GetString(20);
+                    // Column 5 is read as a decimal and turned into text, so the coats on the label
+                    // are the number as formatted in the current culture.
+                    coats = sqlite_datareader.GetDecimal(5).ToString();
+                    intExt = sqlite_datareader.GetString(7);
+                    manufacturer = sqlite_datareader.GetString(22);
+                    cardcode = sqlite_datareader.GetString(9);
+                    colourName = sqlite_datareader.GetString(18);
                 }
                 sqlite_datareader.Close();
                 cmd.Parameters.Clear();
@@ -126,9 +126,7 @@ namespace eWeldadexClient
                 //Create label object
                 try
                 {
-                    // The argument order here differs from the call in LabelHandler, which passes
-                    // manufacturer, colour name and card code in these slots.
-                    Label label = new Label(customerCode, quantity, intExt, coats, undercoatString, litres, colourDesc, colourBase, colourName, formulaID, manufacturer, weldadexProductRange, weldadexProdBaseCode, productBaseDesc, addressLine0, addressLine1, addressLine2, addressLine3, addressLine4, addressLine5, postcode, phone_number, false);
+                    Label label = new Label(customerCode, quantity, manufacturer, colourName, cardcode, litres, intExt, undercoatString, coats, formulaID, colourBase, weldadexProductRange, weldadexProdBaseCode, productBaseDesc, addressLine0, addressLine1, addressLine2, addressLine3, addressLine4, addressLine5, postcode, phone_number, false);
 
                     //Create tints for label
                     cmd.CommandText = @"SELECT * FROM FormulaTint where formulaID = @formulaID";
