@@ -67,10 +67,10 @@ namespace eWeldadexClient
                 return;
             }
 
-            SQLiteCommand command1 = new SQLiteCommand(FormulaBook.liteCon);
+            SQLiteCommand command = new SQLiteCommand(FormulaBook.liteCon);
             // Distance is squared Euclidean, which orders rows the same as the true distance. For
             // target 200,100,50 and shade 210,90,50: 100 + 100 + 0 = 200.
-            command1.CommandText = @"
+            command.CommandText = @"
                 WITH target_color AS (
                     SELECT @r AS r, @g AS g, @b AS b
                 )
@@ -92,10 +92,10 @@ namespace eWeldadexClient
                     distance ASC
 	                LIMIT 10
             ";
-            command1.Parameters.AddWithValue("@r", r);
-            command1.Parameters.AddWithValue("@g", g);
-            command1.Parameters.AddWithValue("@b", b);
-            using (SQLiteDataReader sqlite_datareader = command1.ExecuteReader())
+            command.Parameters.AddWithValue("@r", r);
+            command.Parameters.AddWithValue("@g", g);
+            command.Parameters.AddWithValue("@b", b);
+            using (SQLiteDataReader sqlite_datareader = command.ExecuteReader())
             {
                 while (sqlite_datareader.Read()) {
                     // The first cell stays empty and shows the shade through its style. The ID is
@@ -119,7 +119,7 @@ namespace eWeldadexClient
                     dataGridView_RGBMatches.Rows[i].Height = rowHeight;
                 }
             }
-            command1.Dispose();
+            command.Dispose();
         }
 
         private void button_pickColour_Click(object sender, EventArgs e)
